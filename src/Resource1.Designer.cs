@@ -1,0 +1,71 @@
+namespace Riptide.Common {
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "2.0.0.0")]
+    internal class Resource1 {
+        
+        private static global::System.Resources.ResourceManager resourceMan;
+        
+        private static global::System.Globalization.CultureInfo resourceCulture;
+
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
+        internal Resource1() {
+        }
+
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Riptide.Common.Resource1", typeof(Resource1).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
+            }
+        }
+
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Globalization.CultureInfo Culture {
+            get {
+                return resourceCulture;
+            }
+            set {
+                resourceCulture = value;
+            }
+        }
+
+        internal static string commonphrases {
+            get {
+                return ResourceManager.GetString("commonphrases", resourceCulture);
+            }
+        }
+
+        internal static string hifreq {
+            get {
+                return ResourceManager.GetString("hifreq", resourceCulture);
+            }
+        }
+
+        internal static string names {
+            get {
+                return ResourceManager.GetString("names", resourceCulture);
+            }
+        }
+
+        internal static string places {
+            get {
+                return ResourceManager.GetString("places", resourceCulture);
+            }
+        }
+
+        internal static string pos {
+            get {
+                return ResourceManager.GetString("pos", resourceCulture);
+            }
+        }
+
+        internal static string stopwords {
+            get {
+                return ResourceManager.GetString("stopwords", resourceCulture);
+            }
+        }
+    }
+}
