@@ -31,6 +31,7 @@ namespace Riptide.Common {
 		}
 
 		public ScanManager() {
+			wordApp = new Microsoft.Office.Interop.Word.Application();
 		}
 		/// <summary>
 		/// Must be set before ProcessDocument runs, because it calls SetProgress on this object.
@@ -41,6 +42,41 @@ namespace Riptide.Common {
 		public void ScanWordDocument(string inputFilename, string outputFilename, int pageOffset, bool isTrial) {
 			ScanWordDocument(inputFilename, outputFilename, pageOffset,
 			                 isTrial, OutputFormat.FORMAT_CSV);
+		}
+		/// <summary>
+		/// Reads the document paragraph by paragraph, each under its page plus pageOffset. A trial
+		/// reads no page past MAXPAGES.
+		/// </summary>
+		public void ScanWordDocument(string inputFilename, string outputFilename, int pageOffset, bool isTrial,
+		                             OutputFormat format) {
+			_status.UpdateStatus("Scanning " + inputFilename);
+			string docID = System.DateTime.Now.Ticks + "";
+			object file = inputFilename;
+			object miss = System.Reflection.Missing.Value;
+
+			Document doc = wordApp.Documents.Open(ref file, ref miss, ref miss,
+			               ref miss, ref miss, ref miss, ref miss,
+			               ref miss, ref miss, ref miss, ref miss,
+			               ref miss, ref miss, ref miss, ref miss, ref miss);
+
+			List<InvertedEntry> w1 = new List<InvertedEntry>();
+			int read = 0;
+			foreach(Paragraph paragraph in doc.Paragraphs) {
+				int page = (int)paragraph.Range.get_Information(WdInformation.wdActiveEndPageNumber);
+				if(isTrial && page > MAXPAGES)
+					break;
+				_status.SetProgress(0.85f * read++ / doc.Paragraphs.Count);
+				AddToInvertedList(w1, paragraph.Range.Text, page + pageOffset);
+			}
+			doc.Close(ref miss, ref miss, ref miss);
+
+			string destDir = Path.GetDirectoryName(Path.GetFullPath(outputFilename)) + Path.DirectorySeparatorChar;
+			List<InvertedEntry> index = ProcessDocument(w1, destDir, docID);
+			if(format == OutputFormat.FORMAT_RTF)
+				OutputRTFIndex(index, outputFilename);
+			else
+				OutputCSVIndex(index, outputFilename);
+			_status.DoneProcessing();
 		}
 
 
@@ -237,6 +273,12 @@ namespace Riptide.Common {
 			string docText = idata.GetData(DataFormats.Text).ToString();
 
 			newDoc.Close(ref miss, ref miss, ref miss);
+
+			List<InvertedEntry> w1 = new List<InvertedEntry>();
+			AddToInvertedList(w1, docText, 1);
+			List<InvertedEntry> index = ProcessDocument(w1, destDir, docID);
+			OutputCSVIndex(index, destDir, Path.GetFileNameWithoutExtension(filename) + ".csv");
+			_status.DoneProcessing();
 		}
 
 		/// <summary>
@@ -361,6 +403,8 @@ namespace Riptide.Common {
 					prev.Frequency = prev.Frequency + entry.Frequency;
 				}
 			}
+			if(!String.IsNullOrEmpty(prev.Word))
+				outputList.Add(prev);
 		}
 
 		/// <summary>
@@ -521,7 +565,7 @@ namespace Riptide.Common {
 							else
 								newie.Word = nxt.Word + ", " + mid.Word + " of ";
 							w2[i] = newie;
-							i += 3;
+							i++;
 						}
 					} else if(i >= 1 && i < w1.Count - 1) {
 						InvertedEntry last = w1[i - 1];
@@ -536,7 +580,7 @@ namespace Riptide.Common {
 							else
 								newie.Word = nxt.Word + ", " + last.Word + " of " + nxt.Word;
 							w2[i] = newie;
-							i += 2;
+							i++;
 						}
 					}
 				}
