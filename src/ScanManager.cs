@@ -266,13 +266,16 @@ namespace Riptide.Common {
 			                  ref miss, ref miss, ref miss, ref miss,
 			                  ref miss, ref miss, ref miss, ref miss, ref miss);
 
-			newDoc.ActiveWindow.Selection.WholeStory();
-			newDoc.ActiveWindow.Selection.Copy();
+			string docText;
+			try {
+				newDoc.ActiveWindow.Selection.WholeStory();
+				newDoc.ActiveWindow.Selection.Copy();
 
-			IDataObject idata = Clipboard.GetDataObject();
-			string docText = idata.GetData(DataFormats.Text).ToString();
-
-			newDoc.Close(ref miss, ref miss, ref miss);
+				IDataObject idata = Clipboard.GetDataObject();
+				docText = idata.GetData(DataFormats.Text).ToString();
+			} finally {
+				newDoc.Close(ref miss, ref miss, ref miss);
+			}
 
 			List<InvertedEntry> w1 = new List<InvertedEntry>();
 			AddToInvertedList(w1, docText, 1);
@@ -485,12 +488,13 @@ namespace Riptide.Common {
 				int n1, n2;
 				int startindex = 0;
 				int parseEnd = i + 1;
+				int parseLength = w.Length - parseEnd;
 				if(w.StartsWith("("))
 					startindex = 1;
 				if(w.EndsWith(")"))
-					i--;
-				if(int.TryParse(w.Substring(startindex, i), out n1) &&
-				   int.TryParse(w.Substring(parseEnd), out n2))
+					parseLength--;
+				if(int.TryParse(w.Substring(startindex, i - startindex), out n1) &&
+				   int.TryParse(w.Substring(parseEnd, parseLength), out n2))
 					return true;
 
 			} catch(Exception e) {
@@ -578,7 +582,7 @@ namespace Riptide.Common {
 							if(MSWORDIDX)
 								newie.Word = last.Word + " of " + nxt.Word;
 							else
-								newie.Word = nxt.Word + ", " + last.Word + " of " + nxt.Word;
+								newie.Word = nxt.Word + ", " + last.Word + " of ";
 							w2[i] = newie;
 							i++;
 						}
