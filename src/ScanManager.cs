@@ -300,7 +300,6 @@ namespace Riptide.Common {
 			// Joined phrases are not in the stop table and stay unflagged. The shared NULLENTRY
 			// slots match the "" stop word, so that one instance is flagged.
 			foreach(InvertedEntry entry in w2) {
-				string compoundment = null;
 				if(entry != null && entry.Word != null) {
 					if(ListManager.GetInstance().StopWords.ContainsKey(entry.Word.ToLower())) {
 						entry.IsStopWord = true;
@@ -477,7 +476,7 @@ namespace Riptide.Common {
 		/// Text must contain ':' with at least one character after it. "3:16" returns true.
 		/// </summary>
 		private bool IsBibleVerseNumber(string w) {
-			int i, j;
+			int i;
 			try {
 				i = w.IndexOf(':');
 				if(i < 0)
@@ -497,7 +496,7 @@ namespace Riptide.Common {
 				   int.TryParse(w.Substring(parseEnd, parseLength), out n2))
 					return true;
 
-			} catch(Exception e) {
+			} catch(Exception) {
 				return false;
 			}
 			return false;
@@ -548,8 +547,6 @@ namespace Riptide.Common {
 		/// </summary>
 		private void PhraseScan_OF(List<InvertedEntry> w1, List<InvertedEntry> w2) {
 			for(int i = 0; i < w1.Count; i++) {
-				string word = w1[i].Word.Trim();
-				string wordlr = word.ToLower();
 				w2[i] = InvertedEntry.FromInvertedEntry(w1[i]);
 				if(IsStopword(w1[i], "of")) {
 					if(i >= 2 && i < w1.Count - 1) {
